@@ -125,7 +125,7 @@ namespace GarmeLor.Controllers
 
             foreach (var e in irsaliyeler)
             {
-                e.transirs_Guid = e.transirs_Guid == Guid.Empty ? Guid.Empty : e.transirs_Guid;
+                e.transirs_Guid = e.transirs_Guid == Guid.Empty ? Guid.NewGuid() : e.transirs_Guid;
                 
                 e.transirs_DBCno = e.transirs_DBCno ?? (short?)0;
                 e.transirs_SpecRECno = e.transirs_SpecRECno ?? (int?)0;
@@ -243,8 +243,10 @@ namespace GarmeLor.Controllers
                 
                 }
             var connStr = _connProv.GetCompanyConnectionString(dbKod);
-            string sql =
-                "INSERT INTO TRANSFER_IRSALIYELERI (...tÃ¼m alanlar...) VALUES (...tÃ¼m parametreler...);";
+            var props = typeof(TRANSFER_IRSALIYELERI).GetProperties();
+            var columns = string.Join(", ", props.Select(p => $"[{p.Name}]"));
+            var parameters = string.Join(", ", props.Select(p => $"@{p.Name}"));
+            string sql = $"INSERT INTO TRANSFER_IRSALIYELERI ({columns}) VALUES ({parameters});";
             try
             {
                 await using var connection = new Microsoft.Data.SqlClient.SqlConnection(connStr);
@@ -383,8 +385,9 @@ namespace GarmeLor.Controllers
             }
 
             var connStr = _connProv.GetCompanyConnectionString(dbKod);
-            string sql =
-                "UPDATE TRANSFER_IRSALIYELERI SET ...tÃ¼m alanlar... WHERE transirs_Guid=@transirs_Guid;";
+            var updateCols = string.Join(", ", typeof(TRANSFER_IRSALIYELERI).GetProperties()
+                .Where(p => p.Name != "transirs_Guid").Select(p => $"[{p.Name}]=@{p.Name}"));
+            string sql = $"UPDATE TRANSFER_IRSALIYELERI SET {updateCols} WHERE transirs_Guid=@transirs_Guid;";
 
             try
             {

@@ -208,8 +208,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<E_IRSALIYE_DETAYLARI>(entity =>
             {
                 entity.ToTable("E_IRSALIYE_DETAYLARI");
-                // The key is only the document series, without the document number.
-                entity.HasKey(e => e.eir_evrakno_seri);
+                entity.HasKey(e => e.eir_Guid);
                 entity.HasIndex(e => e.eir_Guid).IsUnique();
             });
 

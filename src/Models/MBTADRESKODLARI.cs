@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTADRESKODLARI
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTADRESYERLESIM
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTALTBOLGEKODLARI
+    {
+        public int ID { get; set; }
+    }
+}

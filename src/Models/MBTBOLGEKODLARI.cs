@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTBOLGEKODLARI
+    {
+        public int ID { get; set; }
+    }
+}

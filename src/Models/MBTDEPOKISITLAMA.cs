@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTDEPOKISITLAMA
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTETIKETLER
+    {
+        public int ID { get; set; }
+    }
+}

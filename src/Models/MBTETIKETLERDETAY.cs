@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTETIKETLERDETAY
+    {
+        public int ID { get; set; }
+    }
+}

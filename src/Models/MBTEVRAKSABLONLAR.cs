@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTEVRAKSABLONLAR
+    {
+        public int ID { get; set; }
+    }
+}

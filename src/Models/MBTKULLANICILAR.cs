@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTKULLANICILAR
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTMESAJLASMA
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTMIKROAPITANIMLARI
+    {
+        public int ID { get; set; }
+    }
+}

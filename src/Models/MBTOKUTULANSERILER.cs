@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTOKUTULANSERILER
+    {
+        public int ID { get; set; }
+    }
+}

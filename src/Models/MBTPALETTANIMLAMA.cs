@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTPALETTANIMLAMA
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTPARAMETRELER
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTPARTILOTKISITLAMA
+    {
+        public int ID { get; set; }
+    }
+}

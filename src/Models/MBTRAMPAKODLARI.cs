@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTRAMPAKODLARI
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTSABLONLAR
+    {
+        public int ID { get; set; }
+    }
+}

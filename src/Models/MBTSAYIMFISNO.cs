@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTSAYIMFISNO
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTSAYIMLAR
+    {
+        public int ID { get; set; }
+    }
+}

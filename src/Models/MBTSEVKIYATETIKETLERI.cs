@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTSEVKIYATETIKETLERI
+    {
+        public int ID { get; set; }
+    }
+}

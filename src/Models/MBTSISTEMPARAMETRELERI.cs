@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTSISTEMPARAMETRELERI
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTSTOKBOLGELERI
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTSTOKREZERVASYON
+    {
+        public int ID { get; set; }
+    }
+}

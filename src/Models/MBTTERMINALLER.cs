@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTTERMINALLER
+    {
+        public int ID { get; set; }
+    }
+}

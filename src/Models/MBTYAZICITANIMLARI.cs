@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTYAZICITANIMLARI
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class MBTYETKILER
+    {
+        public int ID { get; set; }
+    }
+}

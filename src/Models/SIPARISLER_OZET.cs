@@ -1,0 +1,7 @@
+namespace GarmeLor.Models
+{
+    public class SIPARISLER_OZET
+    {
+        public string? so_Kodu { get; set; }
+    }
+}
