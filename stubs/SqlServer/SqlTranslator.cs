@@ -15,7 +15,6 @@ public static class SqlTranslator
     /// <summary>SQL Server's CREATE TABLE statements as SQLite takes them, text compared without case as SQL Server's default collation does.</summary>
     public static string Schema(string ddl)
     {
-        ddl = Regex.Replace(ddl, @"\bCREATE TABLE\b", "CREATE TABLE IF NOT EXISTS", I);
         ddl = Regex.Replace(ddl, @"\bint\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)", "INTEGER", I);
         return Regex.Replace(ddl, @"\b(n?varchar|n?char|uniqueidentifier)\b(\s*\([^)]*\))?", "$0 COLLATE NOCASE", I);
     }

@@ -43,24 +43,26 @@ public sealed class TdsServer : IDisposable
         }
     }
 
-    /// <summary>Opens the database's SQLite file, making its tables on first use.</summary>
+    /// <summary>Opens the database's SQLite file, making its tables when the file is new.</summary>
     internal SqliteConnection Open(string database)
     {
-        var connection = new SqliteConnection(new SqliteConnectionStringBuilder
+        string path = Path.Combine(_dataDir, database + ".db");
+        var connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = path }.ToString());
+        lock (SchemaLock)
         {
-            DataSource = Path.Combine(_dataDir, database + ".db")
-        }.ToString());
-        connection.Open();
+            bool created = !File.Exists(path);
+            connection.Open();
+            if (created)
+            {
+                using var command = connection.CreateCommand();
+                command.CommandText = _schema;
+                command.ExecuteNonQuery();
+            }
+        }
         // SQL Server's default collation ignores case beyond ASCII too: '=' and LIKE follow it.
         connection.CreateCollation("NOCASE", (x, y) => string.Compare(x, y, StringComparison.OrdinalIgnoreCase));
         connection.CreateFunction("like", (string pattern, string? value) => Like(pattern, value, null));
         connection.CreateFunction("like", (string pattern, string? value, string escape) => Like(pattern, value, escape[0]));
-        lock (SchemaLock)
-        {
-            using var command = connection.CreateCommand();
-            command.CommandText = _schema;
-            command.ExecuteNonQuery();
-        }
         return connection;
     }
 

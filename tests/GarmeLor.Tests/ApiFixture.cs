@@ -1,6 +1,8 @@
 using System.Net.Http.Json;
 using System.Text.Json;
+using Dapper;
 using GarmeLor.Services;
+using Microsoft.Data.SqlClient;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.DependencyInjection;
@@ -26,6 +28,13 @@ public sealed class ApiFixture : IDisposable
 
     public string ConnectionString(string database) =>
         $"Server=127.0.0.1,{_server.Port};Database={database};User Id=sa;Password=standin;Encrypt=False";
+
+    /// <summary>Runs a statement of the test's own straight against the stand-in.</summary>
+    public async Task ExecuteAsync(string database, string sql, object? parameters = null)
+    {
+        await using var connection = new SqlConnection(ConnectionString(database));
+        await connection.ExecuteAsync(sql, parameters);
+    }
 
     /// <summary>A client of the API whose licence check answers <paramref name="authorized"/>, or the real check when null.</summary>
     public HttpClient Client(bool? authorized = true)
