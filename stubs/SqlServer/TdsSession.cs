@@ -296,6 +296,16 @@ sealed class TdsSession
                     return bytes;
                 return type is NVarChar or 0xEF ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
             }
+            case 0x63 or 0x23:
+            {
+                p += 4 + 5;
+                int length = BitConverter.ToInt32(d, p);
+                p += 4;
+                if (length < 0)
+                    return null;
+                p += length;
+                return type == 0x63 ? Encoding.Unicode.GetString(d, p - length, length) : Encoding.Latin1.GetString(d, p - length, length);
+            }
             default:
                 throw new NotSupportedException($"Parameter type 0x{type:X2} is not supported by the stand-in.");
         }
