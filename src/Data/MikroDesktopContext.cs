@@ -156,10 +156,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<CARI_HESAP_ADRESLERI>(entity =>
             {
                 entity.ToTable("CARI_HESAP_ADRESLERI");
-                // The key is the account code, not the address Guid. If several address rows share
-                // one adr_cari_kod, a tracking query returns the same instance for each of them. A
-                // no-tracking query or a Dapper query keeps them apart.
-                entity.HasKey(e => e.adr_cari_kod);
+                entity.HasKey(e => e.adr_Guid);
                 entity.HasIndex(e => e.adr_Guid).IsUnique();
             });
 
@@ -173,10 +170,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<CIHAZ_HAREKETLERI>(entity =>
             {
                 entity.ToTable("CIHAZ_HAREKETLERI");
-                // The key is a stock code. Rows that share ChHar_StokKodu are treated as one
-                // entity while tracked, and saving changes to one targets every row with that
-                // code.
-                entity.HasKey(e => e.ChHar_StokKodu);
+                entity.HasKey(e => e.ChHar_Guid);
                 entity.HasIndex(e => e.ChHar_Guid).IsUnique();
             });
 
@@ -190,18 +184,14 @@ namespace GarmeLor.Data
             modelBuilder.Entity<DEPOLAR>(entity =>
             {
                 entity.ToTable("DEPOLAR");
-                // The key is the group code, so a tracked query returns one DEPOLAR instance per
-                // dep_grup_kodu value.
-                entity.HasKey(e => e.dep_grup_kodu);
+                entity.HasKey(e => e.dep_Guid);
                 entity.HasIndex(e => e.dep_Guid).IsUnique();
             });
 
             modelBuilder.Entity<DEPOLAR_ARASI_SIPARISLER>(entity =>
             {
                 entity.ToTable("DEPOLAR_ARASI_SIPARISLER");
-                // This is keyed by stock code. Saving a change to one tracked row issues an UPDATE
-                // filtered on ssip_stok_kod alone.
-                entity.HasKey(e => e.ssip_stok_kod);
+                entity.HasKey(e => e.ssip_Guid);
                 entity.HasIndex(e => e.ssip_Guid).IsUnique();
             });
 
@@ -215,9 +205,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<EVRAK_ACIKLAMALARI>(entity =>
             {
                 entity.ToTable("EVRAK_ACIKLAMALARI");
-                // The key is egk_evr_ustkod alone, so rows that share it are identified as one
-                // entity.
-                entity.HasKey(e => e.egk_evr_ustkod);
+                entity.HasKey(e => e.egk_Guid);
                 entity.HasIndex(e => e.egk_Guid).IsUnique();
             });
 
@@ -238,8 +226,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<ISEMRI_MALZEME_DURUMLARI>(entity =>
             {
                 entity.ToTable("ISEMRI_MALZEME_DURUMLARI");
-                // The key is the stock or service code of the material, not the work order.
-                entity.HasKey(e => e.ish_stokhizm_gid_kod);
+                entity.HasKey(e => e.ish_Guid);
                 entity.HasIndex(e => e.ish_Guid).IsUnique();
             });
 
@@ -274,8 +261,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<KONSINYE_HAREKETLERI>(entity =>
             {
                 entity.ToTable("KONSINYE_HAREKETLERI");
-                // The key is the stock code. The Guid index does not take part in identity.
-                entity.HasKey(e => e.kon_stok_kod);
+                entity.HasKey(e => e.kon_Guid);
                 entity.HasIndex(e => e.kon_Guid).IsUnique();
             });
 
@@ -488,9 +474,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<PROFORMA_SIPARISLER>(entity =>
             {
                 entity.ToTable("PROFORMA_SIPARISLER");
-                // The key is the seller code, so many proforma lines for one seller resolve to one
-                // tracked instance.
-                entity.HasKey(e => e.pro_saticikodu);
+                entity.HasKey(e => e.pro_Guid);
                 entity.HasIndex(e => e.pro_Guid).IsUnique();
             });
 
@@ -511,41 +495,35 @@ namespace GarmeLor.Data
             modelBuilder.Entity<SATINALMA_SARTLARI>(entity =>
             {
                 entity.ToTable("SATINALMA_SARTLARI");
-                entity.HasKey(e => e.sas_stok_kod);
+                entity.HasKey(e => e.sas_Guid);
                 entity.HasIndex(e => e.sas_Guid).IsUnique();
             });
 
             modelBuilder.Entity<SATINALMA_TALEPLERI>(entity =>
             {
                 entity.ToTable("SATINALMA_TALEPLERI");
-                // The key is stl_Stok_kodu. Identity is per stock code, not per request line.
-                entity.HasKey(e => e.stl_Stok_kodu);
+                entity.HasKey(e => e.stl_Guid);
                 entity.HasIndex(e => e.stl_Guid).IsUnique();
             });
 
             modelBuilder.Entity<SATIS_SARTLARI>(entity =>
             {
                 entity.ToTable("SATIS_SARTLARI");
-                entity.HasKey(e => e.sat_stok_kod);
+                entity.HasKey(e => e.sat_Guid);
                 entity.HasIndex(e => e.sat_Guid).IsUnique();
             });
 
             modelBuilder.Entity<SAYIM_SONUCLARI>(entity =>
             {
                 entity.ToTable("SAYIM_SONUCLARI");
-                // The key is sym_Stokkodu, so count results are tracked as one entity per stock
-                // code.
-                entity.HasKey(e => e.sym_Stokkodu);
+                entity.HasKey(e => e.sym_Guid);
                 entity.HasIndex(e => e.sym_Guid).IsUnique();
             });
 
             modelBuilder.Entity<SIPARISLER>(entity =>
             {
                 entity.ToTable("SIPARISLER");
-                // The key is sip_satici_kod, the seller code. Tracked order lines that share a
-                // seller become one instance, and an update filters on that column only. Use
-                // sip_Guid with a no-tracking query or Dapper to address a single line.
-                entity.HasKey(e => e.sip_satici_kod);
+                entity.HasKey(e => e.sip_Guid);
                 entity.HasIndex(e => e.sip_Guid).IsUnique();
             });
 
@@ -587,27 +565,21 @@ namespace GarmeLor.Data
             modelBuilder.Entity<STOK_DEPO_DETAYLARI>(entity =>
             {
                 entity.ToTable("STOK_DEPO_DETAYLARI");
-                // The key is the warehouse code, not the stock code and warehouse pair.
-                entity.HasKey(e => e.sdp_depo_kod);
+                entity.HasKey(e => e.sdp_Guid);
                 entity.HasIndex(e => e.sdp_Guid).IsUnique();
             });
 
             modelBuilder.Entity<STOK_HAREKETLERI>(entity =>
             {
                 entity.ToTable("STOK_HAREKETLERI");
-                // The key is sth_stok_kod, the stock code. Every tracked movement of one item
-                // shares an identity, so a tracking query yields one instance for all of them.
-                // Calling SaveChanges after editing it updates every movement row with that code.
-                entity.HasKey(e => e.sth_stok_kod);
+                entity.HasKey(e => e.sth_Guid);
                 entity.HasIndex(e => e.sth_Guid).IsUnique();
             });
 
             modelBuilder.Entity<STOK_HAREKETLERI_EK>(entity =>
             {
                 entity.ToTable("STOK_HAREKETLERI_EK");
-                // The key belongs to the sth_ prefix, while the unique index uses the sthek_ Guid
-                // column.
-                entity.HasKey(e => e.sth_yat_tes_kodu);
+                entity.HasKey(e => e.sthek_Guid);
                 entity.HasIndex(e => e.sthek_Guid).IsUnique();
             });
 
@@ -663,7 +635,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<STOK_SATIS_FIYAT_LISTELERI>(entity =>
             {
                 entity.ToTable("STOK_SATIS_FIYAT_LISTELERI");
-                entity.HasKey(e => e.sfiyat_stokkod);
+                entity.HasKey(e => e.sfiyat_Guid);
                 entity.HasIndex(e => e.sfiyat_Guid).IsUnique();
             });
 
@@ -684,9 +656,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<STOK_SERINO_TANIMLARI>(entity =>
             {
                 entity.ToTable("STOK_SERINO_TANIMLARI");
-                // The key is the stock code rather than the serial number. Serial rows of one item
-                // therefore share an identity.
-                entity.HasKey(e => e.chz_stok_kodu);
+                entity.HasKey(e => e.chz_Guid);
                 entity.HasIndex(e => e.chz_Guid).IsUnique();
             });
 
@@ -700,14 +670,14 @@ namespace GarmeLor.Data
             modelBuilder.Entity<SUBELER>(entity =>
             {
                 entity.ToTable("SUBELER");
-                entity.HasKey(e => e.Sube_kodu);
+                entity.HasKey(e => e.Sube_Guid);
                 entity.HasIndex(e => e.Sube_Guid).IsUnique();
             });
 
             modelBuilder.Entity<TEMEL_URUN_RECETELERI>(entity =>
             {
                 entity.ToTable("TEMEL_URUN_RECETELERI");
-                entity.HasKey(e => e.mre_ana_kodu);
+                entity.HasKey(e => e.mre_Guid);
                 entity.HasIndex(e => e.mre_Guid).IsUnique();
             });
 
@@ -721,17 +691,14 @@ namespace GarmeLor.Data
             modelBuilder.Entity<TRANSFER_IRSALIYELERI>(entity =>
             {
                 entity.ToTable("TRANSFER_IRSALIYELERI");
-                // The key is the requesting account code, so transfer dispatch rows for the same
-                // account resolve to one instance.
-                entity.HasKey(e => e.transirs_talepcarikodu);
+                entity.HasKey(e => e.transirs_Guid);
                 entity.HasIndex(e => e.transirs_Guid).IsUnique();
             });
 
             modelBuilder.Entity<TRANSFER_SIPARISLERI>(entity =>
             {
                 entity.ToTable("TRANSFER_SIPARISLERI");
-                // As above, identity here is the requesting account code.
-                entity.HasKey(e => e.transsip_talepcarikodu);
+                entity.HasKey(e => e.transsip_Guid);
                 entity.HasIndex(e => e.transsip_Guid).IsUnique();
             });
 
@@ -745,8 +712,7 @@ namespace GarmeLor.Data
             modelBuilder.Entity<URETIM_TALEPLERI>(entity =>
             {
                 entity.ToTable("URETIM_TALEPLERI");
-                // The key is the stock code, not the request line.
-                entity.HasKey(e => e.utl_Stok_kodu);
+                entity.HasKey(e => e.utl_Guid);
                 entity.HasIndex(e => e.utl_Guid).IsUnique();
             });
 
@@ -761,16 +727,14 @@ namespace GarmeLor.Data
             modelBuilder.Entity<URUN_RECETELERI>(entity =>
             {
                 entity.ToTable("URUN_RECETELERI");
-                // The key is the main product code. All recipe lines of one product share it.
-                entity.HasKey(e => e.rec_anakod);
+                entity.HasKey(e => e.rec_Guid);
                 entity.HasIndex(e => e.rec_Guid).IsUnique();
             });
 
             modelBuilder.Entity<VERILEN_TEKLIFLER>(entity =>
             {
                 entity.ToTable("VERILEN_TEKLIFLER");
-                // The key is the stock code of the offer line.
-                entity.HasKey(e => e.tkl_stok_kod);
+                entity.HasKey(e => e.tkl_Guid);
                 entity.HasIndex(e => e.tkl_Guid).IsUnique();
             });
 
@@ -791,17 +755,14 @@ namespace GarmeLor.Data
             modelBuilder.Entity<YUKLEME_KABUL_DETAY>(entity =>
             {
                 entity.ToTable("YUKLEME_KABUL_DETAY");
-                // The key is the parent load acceptance code. All detail rows of one acceptance
-                // share an identity.
-                entity.HasKey(e => e.ykd_yukleme_kabul_kodu);
+                entity.HasKey(e => e.ykd_Guid);
                 entity.HasIndex(e => e.ykd_Guid).IsUnique();
             });
 
             modelBuilder.Entity<ZIYARET_HAREKETLERI>(entity =>
             {
                 entity.ToTable("ZIYARET_HAREKETLERI");
-                // The key is the account code. Visits to one account share an identity.
-                entity.HasKey(e => e.zyrt_CariKodu);
+                entity.HasKey(e => e.zyrt_Guid);
                 entity.HasIndex(e => e.zyrt_Guid).IsUnique();
             });
 
