@@ -193,7 +193,9 @@ namespace GarmeLor.Controllers
             {
                 await using var connection = new SqlConnection(connectionString);
                 await connection.OpenAsync();
-                int affectedRows = await connection.ExecuteAsync(sql, depolar);
+                using var transaction = connection.BeginTransaction();
+                int affectedRows = await connection.ExecuteAsync(sql, depolar, transaction);
+                transaction.Commit();
                 return Ok($"{affectedRows} depo kaydı başarıyla eklendi.");
             }
             catch (Exception ex)
@@ -229,7 +231,9 @@ namespace GarmeLor.Controllers
             {
                 await using var connection = new SqlConnection(connectionString);
                 await connection.OpenAsync();
-                int affectedRows = await connection.ExecuteAsync(sql, depolar);
+                using var transaction = connection.BeginTransaction();
+                int affectedRows = await connection.ExecuteAsync(sql, depolar, transaction);
+                transaction.Commit();
                 return Ok($"{affectedRows} depo kaydı başarıyla güncellendi.");
             }
             catch (Exception ex)

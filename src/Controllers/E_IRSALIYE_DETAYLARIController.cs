@@ -318,13 +318,15 @@ namespace GarmeLor.Controllers
                 await connection.OpenAsync();
 
                 int totalAffectedRows = 0;
+                using var transaction = connection.BeginTransaction();
                 
                 // Her detay için ayrı INSERT
                 foreach (var detay in detayList)
                 {
-                    var affectedRows = await connection.ExecuteAsync(sql, detay);
+                    var affectedRows = await connection.ExecuteAsync(sql, detay, transaction);
                     totalAffectedRows += affectedRows;
                 }
+                transaction.Commit();
 
                 return Ok($"{totalAffectedRows} e-İrsaliye detayı başarıyla eklendi.");
             }
@@ -426,13 +428,15 @@ namespace GarmeLor.Controllers
                 await connection.OpenAsync();
 
                 int totalAffectedRows = 0;
+                using var transaction = connection.BeginTransaction();
                 
                 // Her detay için GUID'e göre güncelleme
                 foreach (var detay in detayList)
                 {
-                    var affectedRows = await connection.ExecuteAsync(sql, detay);
+                    var affectedRows = await connection.ExecuteAsync(sql, detay, transaction);
                     totalAffectedRows += affectedRows;
                 }
+                transaction.Commit();
 
                 if (totalAffectedRows > 0)
                 {

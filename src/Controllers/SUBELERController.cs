@@ -246,12 +246,11 @@ namespace GarmeLor.Controllers
 
                 item.Sube_checksum ??= 0;
                 item.Sube_create_user ??= 0;
-                // Null creation and last-update dates default to 1 January 1899. Such rows are
-                // older than any sync cutoff after that date, so the sync endpoint does not return
-                // them.
+                // A null creation date defaults to 1 January 1899, a null last-update date to now,
+                // so the sync endpoint returns the new row.
                 item.Sube_create_date ??= new DateTime(1899, 1, 1);
                 item.Sube_lastup_user ??= 0;
-                item.Sube_lastup_date ??= new DateTime(1899, 1, 1);
+                item.Sube_lastup_date ??= DateTime.Now;
                 item.Sube_special1 ??= "";
                 item.Sube_special2 ??= "";
                 item.Sube_special3 ??= "";
@@ -324,10 +323,11 @@ namespace GarmeLor.Controllers
                 using var connection = new SqlConnection(connectionString);
                 await connection.OpenAsync();
 
-                // Dapper runs the statement once per list element and sums the affected rows. Each
-                // element runs as its own statement with no enclosing transaction, so a failure
-                // partway keeps the rows already inserted.
-                int rowsAffected = await connection.ExecuteAsync(sql, subeler);
+                // Dapper runs the statement once per list element and sums the affected rows. All
+                // elements run in one transaction, so a failure partway keeps none of them.
+                using var transaction = connection.BeginTransaction();
+                int rowsAffected = await connection.ExecuteAsync(sql, subeler, transaction);
+                transaction.Commit();
                 return Ok($"{rowsAffected} şube başarıyla eklendi.");
             }
             catch (Exception ex)
@@ -356,13 +356,12 @@ namespace GarmeLor.Controllers
             }
 
             // Unlike Insert, this pass leaves the identity and bookkeeping fields from Sube_DBCno
-            // through Sube_lastup_user unfilled, yet the UPDATE still sets those columns, so nulls
-            // sent for them are written as they arrive.
+            // through Sube_lastup_user unfilled; the UPDATE keeps the stored value of any of them
+            // sent as null.
             foreach (var item in subeler)
             {
-                // A null last-update date becomes 1899, which can push an updated row below every
-                // sync cutoff so terminals do not pick it up as changed.
-                item.Sube_lastup_date ??= new DateTime(1899, 1, 1);
+                // A null last-update date becomes now, so terminals pick the row up as changed.
+                item.Sube_lastup_date ??= DateTime.Now;
 
                 item.Sube_special1 ??= "";
                 item.Sube_special2 ??= "";
@@ -428,7 +427,7 @@ namespace GarmeLor.Controllers
             // Guid is not in the table updates nothing, and the reported count is lower than the
             // list length.
             string sql = @"UPDATE SUBELER SET
-                Sube_DBCno=@Sube_DBCno, Sube_SpecRECno=@Sube_SpecRECno, Sube_iptal=@Sube_iptal, Sube_fileid=@Sube_fileid, Sube_hidden=@Sube_hidden, Sube_kilitli=@Sube_kilitli, Sube_degisti=@Sube_degisti, Sube_checksum=@Sube_checksum, Sube_create_user=@Sube_create_user, Sube_create_date=@Sube_create_date, Sube_lastup_user=@Sube_lastup_user, Sube_lastup_date=@Sube_lastup_date, Sube_special1=@Sube_special1, Sube_special2=@Sube_special2, Sube_special3=@Sube_special3, Sube_MainProgramNo=@Sube_MainProgramNo, Sube_VersionNo=@Sube_VersionNo, Sube_MenuNo=@Sube_MenuNo, Sube_MikroSpecial1=@Sube_MikroSpecial1, Sube_MikroSpecial2=@Sube_MikroSpecial2, Sube_MikroSpecial3=@Sube_MikroSpecial3, Sube_ExternalProgramType=@Sube_ExternalProgramType, Sube_ExternalProgramId=@Sube_ExternalProgramId, Sube_Hash=@Sube_Hash, Sube_bag_firma=@Sube_bag_firma, Sube_no=@Sube_no, Sube_adi=@Sube_adi, Sube_kodu=@Sube_kodu, Sube_MersisNo=@Sube_MersisNo, sube_muhgrupkodu=@sube_muhgrupkodu, sube_future=@sube_future, sube_Mn_muhfserino=@sube_Mn_muhfserino, sube_yetkili_email=@sube_yetkili_email, sube_Cadde=@sube_Cadde, sube_Mahalle=@sube_Mahalle, sube_Sokak=@sube_Sokak, sube_Semt=@sube_Semt, sube_Apt_No=@sube_Apt_No, sube_Daire_No=@sube_Daire_No, sube_Posta_Kodu=@sube_Posta_Kodu, sube_Ilce=@sube_Ilce, sube_Il=@sube_Il, sube_Ulke=@sube_Ulke, sube_Adres_kodu=@sube_Adres_kodu, sube_gps_enlem=@sube_gps_enlem, sube_gps_boylam=@sube_gps_boylam, sube_TelUlkeKodu=@sube_TelUlkeKodu, sube_TelBolgekodu=@sube_TelBolgekodu, sube_TelNo1=@sube_TelNo1, sube_TelNo2=@sube_TelNo2, sube_TelFaxno=@sube_TelFaxno, sube_TelModem=@sube_TelModem, sube_datacenterno=@sube_datacenterno, sube_eIskurNo=@sube_eIskurNo, sube_eIskurTCNo=@sube_eIskurTCNo, sube_eIskurSifre=@sube_eIskurSifre, sube_RusumOrani=@sube_RusumOrani, sube_emutabakatsubekodu=@sube_emutabakatsubekodu, sube_eFaturaMukellefiyetTipi=@sube_eFaturaMukellefiyetTipi, sube_eFaturaMukellefiyetKodu=@sube_eFaturaMukellefiyetKodu, sube_IKPortalEntegrasyon_fl=@sube_IKPortalEntegrasyon_fl, sube_idm_id=@sube_idm_id, sube_idm_service_user_id=@sube_idm_service_user_id
+                Sube_DBCno=ISNULL(@Sube_DBCno, Sube_DBCno), Sube_SpecRECno=ISNULL(@Sube_SpecRECno, Sube_SpecRECno), Sube_iptal=ISNULL(@Sube_iptal, Sube_iptal), Sube_fileid=ISNULL(@Sube_fileid, Sube_fileid), Sube_hidden=ISNULL(@Sube_hidden, Sube_hidden), Sube_kilitli=ISNULL(@Sube_kilitli, Sube_kilitli), Sube_degisti=ISNULL(@Sube_degisti, Sube_degisti), Sube_checksum=ISNULL(@Sube_checksum, Sube_checksum), Sube_create_user=ISNULL(@Sube_create_user, Sube_create_user), Sube_create_date=ISNULL(@Sube_create_date, Sube_create_date), Sube_lastup_user=ISNULL(@Sube_lastup_user, Sube_lastup_user), Sube_lastup_date=@Sube_lastup_date, Sube_special1=@Sube_special1, Sube_special2=@Sube_special2, Sube_special3=@Sube_special3, Sube_MainProgramNo=@Sube_MainProgramNo, Sube_VersionNo=@Sube_VersionNo, Sube_MenuNo=@Sube_MenuNo, Sube_MikroSpecial1=@Sube_MikroSpecial1, Sube_MikroSpecial2=@Sube_MikroSpecial2, Sube_MikroSpecial3=@Sube_MikroSpecial3, Sube_ExternalProgramType=@Sube_ExternalProgramType, Sube_ExternalProgramId=@Sube_ExternalProgramId, Sube_Hash=@Sube_Hash, Sube_bag_firma=@Sube_bag_firma, Sube_no=@Sube_no, Sube_adi=@Sube_adi, Sube_kodu=@Sube_kodu, Sube_MersisNo=@Sube_MersisNo, sube_muhgrupkodu=@sube_muhgrupkodu, sube_future=@sube_future, sube_Mn_muhfserino=@sube_Mn_muhfserino, sube_yetkili_email=@sube_yetkili_email, sube_Cadde=@sube_Cadde, sube_Mahalle=@sube_Mahalle, sube_Sokak=@sube_Sokak, sube_Semt=@sube_Semt, sube_Apt_No=@sube_Apt_No, sube_Daire_No=@sube_Daire_No, sube_Posta_Kodu=@sube_Posta_Kodu, sube_Ilce=@sube_Ilce, sube_Il=@sube_Il, sube_Ulke=@sube_Ulke, sube_Adres_kodu=@sube_Adres_kodu, sube_gps_enlem=@sube_gps_enlem, sube_gps_boylam=@sube_gps_boylam, sube_TelUlkeKodu=@sube_TelUlkeKodu, sube_TelBolgekodu=@sube_TelBolgekodu, sube_TelNo1=@sube_TelNo1, sube_TelNo2=@sube_TelNo2, sube_TelFaxno=@sube_TelFaxno, sube_TelModem=@sube_TelModem, sube_datacenterno=@sube_datacenterno, sube_eIskurNo=@sube_eIskurNo, sube_eIskurTCNo=@sube_eIskurTCNo, sube_eIskurSifre=@sube_eIskurSifre, sube_RusumOrani=@sube_RusumOrani, sube_emutabakatsubekodu=@sube_emutabakatsubekodu, sube_eFaturaMukellefiyetTipi=@sube_eFaturaMukellefiyetTipi, sube_eFaturaMukellefiyetKodu=@sube_eFaturaMukellefiyetKodu, sube_IKPortalEntegrasyon_fl=@sube_IKPortalEntegrasyon_fl, sube_idm_id=@sube_idm_id, sube_idm_service_user_id=@sube_idm_service_user_id
             WHERE Sube_Guid=@Sube_Guid;";
 
             try
@@ -438,7 +437,9 @@ namespace GarmeLor.Controllers
 
                 // The count is the total rows matched across all elements, so a caller can compare
                 // it to the number sent to spot elements that found no row.
-                int rowsAffected = await connection.ExecuteAsync(sql, subeler);
+                using var transaction = connection.BeginTransaction();
+                int rowsAffected = await connection.ExecuteAsync(sql, subeler, transaction);
+                transaction.Commit();
                 return Ok($"{rowsAffected} şube başarıyla güncellendi.");
             }
             catch (Exception ex)

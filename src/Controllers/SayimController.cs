@@ -99,16 +99,19 @@ namespace GarmeLor.Controllers
                 using (SqlConnection conn = new SqlConnection(_connectionString))
                 {
                     await conn.OpenAsync();
+                    // Satır no okuma ve iki INSERT tek transaction'da; UPDLOCK, HOLDLOCK aynı evrakı
+                    // kaydeden eşzamanlı isteği commit'e kadar bekletir.
+                    using SqlTransaction transaction = conn.BeginTransaction();
 
                     // 1) Maks satır no'yu alalım (sym_tarihi, sym_depono, sym_evrakno filtresiyle)
                     string getMaxRowNoQuery =
                         "SELECT ISNULL(MAX(sym_satirno), 0) " +
-                        "FROM SAYIM_SONUCLARI " +
+                        "FROM SAYIM_SONUCLARI WITH (UPDLOCK, HOLDLOCK) " +
                         "WHERE sym_tarihi = @sym_tarihi " +
                         "AND sym_depono = @sym_depono " +
                         "AND sym_evrakno = @sym_evrakno";
 
-                    SqlCommand getMaxCmd = new SqlCommand(getMaxRowNoQuery, conn);
+                    SqlCommand getMaxCmd = new SqlCommand(getMaxRowNoQuery, conn, transaction);
                     getMaxCmd.Parameters.AddWithValue("@sym_tarihi", sayim.sym_tarihi);
                     getMaxCmd.Parameters.AddWithValue("@sym_depono", sayim.sym_depono);
                     getMaxCmd.Parameters.AddWithValue("@sym_evrakno", sayim.sym_evrakno);
@@ -120,7 +123,7 @@ namespace GarmeLor.Controllers
                     sayim.sym_satirno = maxRowNo + 1;
 
                     // 3) INSERT işlemine geçiliyor
-                    SqlCommand cmd = new SqlCommand(query, conn);
+                    SqlCommand cmd = new SqlCommand(query, conn, transaction);
                     cmd.Parameters.AddWithValue("@sym_Guid", sayim.sym_Guid);
                     cmd.Parameters.AddWithValue("@sym_tarihi", sayim.sym_tarihi);
                     cmd.Parameters.AddWithValue("@sym_depono", sayim.sym_depono);
@@ -161,7 +164,8 @@ namespace GarmeLor.Controllers
 
                     // MBTSAYIMLAR TABLOSUNA DA KAYIT ATILMALI.
 
-                    await InsertIntoAdresSayimTablosu(conn, sayim);
+                    await InsertIntoAdresSayimTablosu(conn, transaction, sayim);
+                    transaction.Commit();
                 }
 
                 return Ok("Sayım başarıyla kaydedildi.");
@@ -174,7 +178,7 @@ namespace GarmeLor.Controllers
         }
 
         // AdresSayimTablosu'na kayıt ekleme
-        private async Task InsertIntoAdresSayimTablosu(SqlConnection conn, SayimTablosu sayim)
+        private async Task InsertIntoAdresSayimTablosu(SqlConnection conn, SqlTransaction transaction, SayimTablosu sayim)
         {
             string query = "INSERT INTO MBTSAYIMLAR (TERMINALNO, KULLANICIADI, EVRAKSERI, EVRAKSIRA, TARIH, KAYITZAMANI, " +
                            "GUNCELLEMEZAMANI, DEPONO, STOKKODU, PARTIKODU, LOTNO, SERINUMARASI, MIKTAR, SIRANO, BAGLISATIRID, ADRESKODU, OKUTULANBARKOD, " +
@@ -183,7 +187,7 @@ namespace GarmeLor.Controllers
                            "@GUNCELLEMEZAMANI, @DEPONO, @STOKKODU, @PARTIKODU, @LOTNO, @SERINUMARASI, @MIKTAR, @SIRANO, @BAGLISATIRID, @ADRESKODU, @OKUTULANBARKOD, " +
                            "@TAKIPNOANA, @TAKIPNO, @EVRAKTIPI, @GIRISCIKISTIPI, @NORMALIADE, @AKTIF, @BEDENKODU, @BEDENNUMARASI, @ONAY, @BARKODTEK, @PALETNO)";
 
-            SqlCommand cmd = new SqlCommand(query, conn);
+            SqlCommand cmd = new SqlCommand(query, conn, transaction);
 
             cmd.Parameters.AddWithValue("@TERMINALNO", sayim.TerminalNo);
             cmd.Parameters.AddWithValue("@KULLANICIADI", sayim.Username);

@@ -140,7 +140,7 @@ namespace GarmeLor.Controllers
                 e.transirs_create_user = e.transirs_create_user ?? (short?)0;
                 e.transirs_create_date = e.transirs_create_date ?? new DateTime(1899, 1, 1);
                 e.transirs_lastup_user = e.transirs_lastup_user ?? (short?)0;
-                e.transirs_lastup_date = e.transirs_lastup_date ?? new DateTime(1899, 1, 1);
+                e.transirs_lastup_date = e.transirs_lastup_date ?? DateTime.Now;
                 e.transirs_special1 ??= string.Empty;
                 e.transirs_special2 ??= string.Empty;
                 e.transirs_special3 ??= string.Empty;
@@ -251,7 +251,9 @@ namespace GarmeLor.Controllers
             {
                 await using var connection = new Microsoft.Data.SqlClient.SqlConnection(connStr);
                 await connection.OpenAsync(); // İlk olarak bağlantı açılıyor
-                var affected = await connection.ExecuteAsync(sql, irsaliyeler);
+                using var transaction = connection.BeginTransaction();
+                var affected = await connection.ExecuteAsync(sql, irsaliyeler, transaction);
+                transaction.Commit();
                 return Ok($"{affected} kaydet başarıyla eklendi.");
             }
             catch (Exception ex)
@@ -282,7 +284,7 @@ namespace GarmeLor.Controllers
             foreach (var e in irsaliyeler)
             {
                 // --- Diğer NULL olabilir alanlar ---
-                e.transirs_lastup_date = e.transirs_lastup_date ?? new DateTime(1899, 1, 1);
+                e.transirs_lastup_date = e.transirs_lastup_date ?? DateTime.Now;
                 e.transirs_special1 ??= string.Empty;
                 e.transirs_special2 ??= string.Empty;
                 e.transirs_special3 ??= string.Empty;
@@ -386,14 +388,16 @@ namespace GarmeLor.Controllers
 
             var connStr = _connProv.GetCompanyConnectionString(dbKod);
             var updateCols = string.Join(", ", typeof(TRANSFER_IRSALIYELERI).GetProperties()
-                .Where(p => p.Name != "transirs_Guid").Select(p => $"[{p.Name}]=@{p.Name}"));
+                .Where(p => p.Name != "transirs_Guid").Select(p => $"[{p.Name}]=ISNULL(@{p.Name}, [{p.Name}])"));
             string sql = $"UPDATE TRANSFER_IRSALIYELERI SET {updateCols} WHERE transirs_Guid=@transirs_Guid;";
 
             try
             {
                 await using var connection = new Microsoft.Data.SqlClient.SqlConnection(connStr);
                 await connection.OpenAsync();
-                var affected = await connection.ExecuteAsync(sql, irsaliyeler);
+                using var transaction = connection.BeginTransaction();
+                var affected = await connection.ExecuteAsync(sql, irsaliyeler, transaction);
+                transaction.Commit();
                 return Ok($"{affected} kaydet başarıyla güncellendi.");
             }
             catch (Exception ex)

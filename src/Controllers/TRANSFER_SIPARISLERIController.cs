@@ -129,7 +129,9 @@ namespace GarmeLor.Controllers
                 await connection.OpenAsync();
 
                 // 🚀 Dapper ExecuteAsync ile toplu insert
-                var affected = await connection.ExecuteAsync(sql, siparisler);
+                using var transaction = connection.BeginTransaction();
+                var affected = await connection.ExecuteAsync(sql, siparisler, transaction);
+                transaction.Commit();
 
                 return Ok($"{affected} transfer siparişi kaydı başarıyla eklendi.");
             }
@@ -173,7 +175,9 @@ namespace GarmeLor.Controllers
                 await using var connection = new SqlConnection(companyConnStr);
                 await connection.OpenAsync();
 
-                var affected = await connection.ExecuteAsync(sql, siparisler);
+                using var transaction = connection.BeginTransaction();
+                var affected = await connection.ExecuteAsync(sql, siparisler, transaction);
+                transaction.Commit();
 
                 return Ok($"{affected} transfer siparişi kaydı başarıyla güncellendi.");
             }

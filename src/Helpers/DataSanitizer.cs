@@ -78,8 +78,9 @@ namespace GarmeLor.Helpers
                 else if (propType == typeof(DateTime?))
                 {
                     // Null dates become 1899-01-01, not DateTime.MinValue. Code that reads records
-                    // back has to treat that date as "empty".
-                    prop.SetValue(item, new DateTime(1899, 1, 1));
+                    // back has to treat that date as "empty". A null last-update date becomes now,
+                    // so that sync returns the written row.
+                    prop.SetValue(item, prop.Name.ToLowerInvariant().EndsWith("_lastup_date") ? DateTime.Now : new DateTime(1899, 1, 1));
                 }
                 else if (propType == typeof(Guid?))
                 {
@@ -108,7 +109,8 @@ namespace GarmeLor.Helpers
                         }
                         else
                         {
-                            fileidProp.SetValue(item, tableNumber);
+                            var fileidType = Nullable.GetUnderlyingType(fileidProp.PropertyType) ?? fileidProp.PropertyType;
+                            fileidProp.SetValue(item, Convert.ChangeType(tableNumber, fileidType));
                         }
                     }
                 }

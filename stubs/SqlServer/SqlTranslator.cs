@@ -42,7 +42,7 @@ public static class SqlTranslator
         }
 
         string s = code.ToString();
-        s = Regex.Replace(s, @"\bWITH\s*\(\s*NOLOCK\s*\)", "", I);
+        s = Regex.Replace(s, @"\bWITH\s*\(\s*(NOLOCK|UPDLOCK|HOLDLOCK)(\s*,\s*(NOLOCK|UPDLOCK|HOLDLOCK))*\s*\)", "", I);
         s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", I);
         s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "'" + DateTime.Now.ToString(DateFormat, CultureInfo.InvariantCulture) + "'", I);
         s = ConvertToCast(s);

@@ -10,7 +10,7 @@ namespace SqlServerStandIn;
 
 sealed class TdsSession
 {
-    const byte SqlBatch = 1, Rpc = 3, Attention = 6, Login7 = 16, PreLogin = 18;
+    const byte SqlBatch = 1, Rpc = 3, Attention = 6, TransactionManager = 14, Login7 = 16, PreLogin = 18;
     const byte Done = 0xFD, DoneProc = 0xFE, DoneInProc = 0xFF;
     const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttention = 0x20, SelectCommand = 0xC1;
     const byte IntN = 0x26, BitN = 0x68, FloatN = 0x6D, GuidType = 0x24, DateTime2N = 0x2A, NVarChar = 0xE7;
@@ -24,6 +24,7 @@ sealed class TdsSession
     readonly NetworkStream _stream;
     int _packetSize = 4096;
     SqliteConnection? _db;
+    long _transaction;
 
     public TdsSession(TdsServer server, TcpClient client)
     {
@@ -47,6 +48,7 @@ sealed class TdsSession
                     case SqlBatch: Execute(Encoding.Unicode.GetString(data, HeadersLength(data), data.Length - HeadersLength(data)), [], w, false); break;
                     case Rpc: ExecuteRpc(data, w); break;
                     case Attention: WriteDone(w, Done, DoneAttention, 0, 0); break;
+                    case TransactionManager: Transact(data, w); break;
                     default:
                         WriteError(w, $"Request type {type} is not supported by the stand-in.");
                         WriteDone(w, Done, DoneError, 0, 0);
@@ -158,6 +160,46 @@ sealed class TdsSession
     }
 
     static int HeadersLength(byte[] d) => BitConverter.ToInt32(d, 0);
+
+    /// <summary>
+    /// Begins, commits or rolls back the session's transaction. BEGIN IMMEDIATE takes the SQLite
+    /// file's write lock at once, so a second transaction waits for the first to end, as one
+    /// behind SQL Server's UPDLOCK, HOLDLOCK does.
+    /// </summary>
+    void Transact(byte[] d, BinaryWriter w)
+    {
+        ushort request = BitConverter.ToUInt16(d, HeadersLength(d));
+        try
+        {
+            (string sql, byte change) = request switch
+            {
+                5 => ("BEGIN IMMEDIATE", (byte)8),
+                7 => ("COMMIT", (byte)9),
+                8 => ("ROLLBACK", (byte)10),
+                _ => throw new NotSupportedException($"Transaction request {request} is not supported by the stand-in.")
+            };
+            using var command = _db!.CreateCommand();
+            command.CommandText = sql;
+            command.ExecuteNonQuery();
+            byte[] descriptor = BitConverter.GetBytes(change == 8 ? ++_transaction : _transaction);
+            WriteToken(w, 0xE3, t =>
+            {
+                t.Write(change);
+                if (change != 8)
+                    t.Write((byte)0);
+                t.Write((byte)descriptor.Length);
+                t.Write(descriptor);
+                if (change == 8)
+                    t.Write((byte)0);
+            });
+            WriteDone(w, Done, 0, 0, 0);
+        }
+        catch (Exception ex)
+        {
+            WriteError(w, ex.Message);
+            WriteDone(w, Done, DoneError, 0, 0);
+        }
+    }
 
     /// <summary>Runs sp_executesql: its first parameter is the statement, the second declares the rest.</summary>
     void ExecuteRpc(byte[] d, BinaryWriter w)

@@ -1,7 +1,9 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using GarmeLor.Data;
 using GarmeLor.Models;
+using Microsoft.EntityFrameworkCore;
 
 namespace GarmeLor.Tests;
 
@@ -89,6 +91,38 @@ public class DepolarTests(ApiFixture api)
         var only = Assert.Single(all.EnumerateArray());
         Assert.Equal("iki yeni", only.GetProperty("dep_adi").GetString());
         Assert.Equal(changed.dep_Guid, only.GetProperty("dep_Guid").GetGuid());
+    }
+
+    [Fact]
+    public async Task An_insert_failing_at_a_later_warehouse_saves_none_and_an_undated_one_is_synced()
+    {
+        string a = HttpExtensions.Credentials("DEPOLAR_BATCH");
+        await api.ExecuteAsync("DEPOLAR_BATCH", "CREATE UNIQUE INDEX DEPOLAR_NO ON DEPOLAR (dep_no)");
+        var response = await _client.PostAsJsonAsync($"api/DEPOLAR/insert/{a}", new[] { Depo(1, "bir", DateTime.Today), Depo(1, "yine bir", DateTime.Today) });
+        Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+        Assert.Empty((await _client.GetJsonAsync($"api/DEPOLAR/{a}")).EnumerateArray());
+
+        var undated = Depo(2, "tarihsiz", default);
+        (undated.dep_create_date, undated.dep_lastup_date) = (null, null);
+        await _client.PostOkAsync($"api/DEPOLAR/insert/{a}", new[] { undated });
+        var page = await _client.GetJsonAsync($"api/DEPOLAR/sync/{a}/{DateTime.Today.AddDays(-1):yyyy-MM-dd}/1/10");
+        Assert.Equal("tarihsiz", Assert.Single(page.GetProperty("data").EnumerateArray()).GetProperty("dep_adi").GetString());
+    }
+
+    [Fact]
+    public async Task A_tracking_query_keeps_warehouses_dispatches_and_counts_that_share_a_code_apart()
+    {
+        string a = HttpExtensions.Credentials("TRACKED");
+        var (one, two) = (Depo(1, "bir", DateTime.Today), Depo(2, "iki", DateTime.Today));
+        two.dep_grup_kodu = one.dep_grup_kodu;
+        await _client.PostOkAsync($"api/DEPOLAR/insert/{a}", new[] { one, two });
+        await _client.PostOkAsync($"api/TRANSFER_IRSALIYELERI/insert/{a}", new[] { new TRANSFER_IRSALIYELERI { transirs_talepcarikodu = "C1" }, new TRANSFER_IRSALIYELERI { transirs_talepcarikodu = "C1" } });
+        await api.ExecuteAsync("TRACKED", "INSERT INTO SAYIM_SONUCLARI (sym_Guid, sym_Stokkodu) VALUES (@g, 'STK')", new[] { new { g = Guid.NewGuid() }, new { g = Guid.NewGuid() } });
+
+        await using var ctx = new MikroDesktopContext(new DbContextOptionsBuilder<MikroDesktopContext>().UseSqlServer(api.ConnectionString("TRACKED")).Options);
+        Assert.Equal(2, (await ctx.DEPOLAR.ToListAsync()).Distinct().Count());
+        Assert.Equal(2, (await ctx.TRANSFER_IRSALIYELERI.ToListAsync()).Distinct().Count());
+        Assert.Equal(2, (await ctx.SAYIM_SONUCLARI.ToListAsync()).Distinct().Count());
     }
 
     [Fact]

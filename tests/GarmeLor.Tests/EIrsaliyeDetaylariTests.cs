@@ -75,6 +75,17 @@ public class EIrsaliyeDetaylariTests(ApiFixture api)
     }
 
     [Fact]
+    public async Task An_insert_failing_at_a_later_detail_saves_none()
+    {
+        string a = HttpExtensions.Credentials("EIR_BATCH");
+        await api.ExecuteAsync("EIR_BATCH", "CREATE UNIQUE INDEX EIR_GUID ON E_IRSALIYE_DETAYLARI (eir_Guid)");
+        var detay = Detay(1, DateTime.Today);
+        var response = await _client.PostAsJsonAsync($"api/E_IRSALIYE_DETAYLARI/insert/{a}", new[] { detay, detay });
+        Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+        Assert.Empty((await _client.GetJsonAsync($"api/E_IRSALIYE_DETAYLARI/{a}")).EnumerateArray());
+    }
+
+    [Fact]
     public async Task Update_refuses_an_empty_guid_and_answers_404_when_no_row_matches()
     {
         string a = HttpExtensions.Credentials("EIR_UPDATE");

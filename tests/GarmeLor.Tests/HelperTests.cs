@@ -10,6 +10,13 @@ public class HelperTests
         public short? kyt_fileid { get; set; }
     }
 
+    public class KAYIT
+    {
+        public short kyt_fileid { get; set; }
+        public long? kyt2_fileid { get; set; }
+        public string? kyt3_fileid { get; set; }
+    }
+
     [Fact]
     public void DataSanitizer_fills_nulls_by_type_and_stamps_the_table_number_into_fileid()
     {
@@ -23,6 +30,8 @@ public class HelperTests
         Assert.Equal(Guid.Empty, DataSanitizer.Sanitize(new TRANSFER_IRSALIYELERI()).transirs_sip_uid);
         Assert.Equal((short)-1, DataSanitizer.Sanitize(new E_IRSALIYE_DETAYLARI()).eir_fileid);
         Assert.Equal((short)7, DataSanitizer.Sanitize(new MIROLIA_KAYIT { kyt_fileid = 7 }).kyt_fileid);
+        var kayit = DataSanitizer.Sanitize(new KAYIT());
+        Assert.Equal(((short)-1, (long?)-1, "-1"), (kayit.kyt_fileid, kayit.kyt2_fileid, kayit.kyt3_fileid));
         Assert.Null(DataSanitizer.Sanitize<SUBELER>(null!));
     }
 

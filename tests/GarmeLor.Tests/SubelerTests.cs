@@ -33,6 +33,22 @@ public class SubelerTests(ApiFixture api)
     }
 
     [Fact]
+    public async Task Undated_branches_are_listed_apart_and_synced_and_an_update_keeps_unsent_creation_data()
+    {
+        string a = HttpExtensions.Credentials("SUBE_UNDATED");
+        var first = new SUBELER { Sube_Guid = Guid.NewGuid(), Sube_adi = "bir", Sube_create_user = 5 };
+        await _client.PostOkAsync($"api/SUBELER/insert/{a}", new[] { first, new SUBELER { Sube_Guid = Guid.NewGuid(), Sube_adi = "iki" } });
+        Assert.Equal(["bir", "iki"], (await _client.GetJsonAsync($"api/SUBELER/{a}")).EnumerateArray().Select(s => s.GetProperty("sube_adi").GetString()).Order());
+        string since = $"api/SUBELER/sync/{a}/{DateTime.Today.AddDays(-1):yyyy-MM-dd}/1/10";
+        Assert.Equal(2, (await _client.GetJsonAsync(since)).GetProperty("totalCount").GetInt32());
+
+        await _client.PostOkAsync($"api/SUBELER/update/{a}", new[] { new SUBELER { Sube_Guid = first.Sube_Guid, Sube_adi = "bir yeni" } });
+        var found = await _client.GetJsonAsync($"api/SUBELER/{a}/{first.Sube_Guid}");
+        Assert.Equal((5, new DateTime(1899, 1, 1)), (found.GetProperty("sube_create_user").GetInt32(), found.GetProperty("sube_create_date").GetDateTime()));
+        Assert.Contains("bir yeni", (await _client.GetJsonAsync(since)).GetProperty("data").EnumerateArray().Select(s => s.GetProperty("sube_adi").GetString()));
+    }
+
+    [Fact]
     public async Task Sync_returns_the_latest_row_of_each_branch_and_update_matches_by_guid()
     {
         string a = HttpExtensions.Credentials("SUBE_SYNC");
