@@ -83,8 +83,8 @@ namespace GarmeLor.Controllers {
         optionsBuilder.UseSqlServer(masterConnectionString);
 
         await using var ctx = new MikroDesktopContext(optionsBuilder.Options);
-        var units = await ctx.DOVIZ_KURLARI.ToListAsync();
-        return Ok(units);
+        var kurlar = await ctx.DOVIZ_KURLARI.ToListAsync();
+        return Ok(kurlar);
       }
       catch (Exception ex) {
         return StatusCode(500, $"Internal server error: {ex.Message}");

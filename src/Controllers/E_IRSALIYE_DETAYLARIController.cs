@@ -75,7 +75,7 @@ namespace GarmeLor.Controllers
                     .Take(pageSize)
                     .ToList();
 
-                var resultData = new { items, pageNumber, pageSize = items.Count, totalCount, totalPages = (int)Math.Ceiling((double)totalCount / (double)pageSize) };
+                var resultData = new { items, pageNumber, pageSize = items.Count, totalCount, totalPages = (int)Math.Ceiling((double)totalCount / pageSize) };
                 return Ok(resultData);
 
             }

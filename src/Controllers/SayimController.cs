@@ -7,8 +7,6 @@ using System.Threading.Tasks;
 
 namespace GarmeLor.Controllers
 {
-    // Controllers/SayimController.cs
-
     [ApiController]
     [Route("api/[controller]")]
     public class SayimController : ControllerBase

@@ -47,9 +47,8 @@ namespace GarmeLor.Controllers
                 // 🔧 DbContext oluştur
                 var optionsBuilder = new DbContextOptionsBuilder<MikroDesktopContext>();
                 optionsBuilder.UseSqlServer(companyConnStr);
-                var options = optionsBuilder.Options;
 
-                await using var ctx = new MikroDesktopContext(options);
+                await using var ctx = new MikroDesktopContext(optionsBuilder.Options);
 
                 // 📥 Sync sorgusu
                 var query = ctx.TRANSFER_SIPARISLERI
